@@ -1,0 +1,7 @@
+namespace DalnoTec.DinnerTimerLite.Notifiers.SMS
+{
+    public class SMSNotifierWS
+    {
+
+    }
+}

@@ -1,0 +1,81 @@
+using System;
+using DalnoTec.DinnerTimerLite.Notifiers;
+using DalnoTec.DinnerTimer.Plugins;
+using System.Diagnostics;
+using System.Threading;
+
+namespace DalnoTec.DinnerTimerLite.Helpers
+{
+    /// <summary>
+    /// Passes a request from Notify(timer, type) to the waiting Notify() loop through an
+    /// AutoResetEvent.
+    /// </summary>
+    public class NotifyNotifier : IDisposable
+    {
+        private AutoResetEvent resetEvent = new AutoResetEvent(false);
+        private NotifyType m_notifyType;
+        private INotifier m_Notifier;
+        private ITimer m_Timer;
+        private bool m_Alive = true;
+
+        public NotifyNotifier(INotifier notifier)
+        {
+            m_Notifier = notifier;
+        }
+
+        /// <summary>
+        /// Notify the notifier with timer details.
+        /// </summary>
+        /// <param name="timer"></param>
+        /// <param name="notifyType"></param>
+        public void Notify(ITimer timer, NotifyType notifyType)
+        {
+            lock (this)
+            {
+
+                // Only the latest request is kept. Calls made before the loop wakes overwrite each
+                // other, and the auto-reset event wakes it once.
+                m_notifyType = notifyType;
+                m_Timer = timer;
+                resetEvent.Set();
+            }
+        }
+
+        public void Notify()
+        {
+            do
+            {
+                // Blocks until signalled. After Dispose, the loop ends only after one more signal,
+                // because m_Alive is checked after the wait.
+                resetEvent.WaitOne();
+
+                try
+                {
+                    if (m_Notifier.Enabled)
+                    {
+                        m_Notifier.Notify(this.m_Timer, this.m_notifyType);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    // Don't let the notify loop crash due to a notify exception.
+                    Trace.WriteLine(ex.ToString());
+                }
+                finally
+                {
+                    m_Timer = null;
+                }
+
+            } while (m_Alive);
+        }
+
+        #region IDisposable Members
+
+        public void Dispose()
+        {
+            m_Alive = false;
+        }
+
+        #endregion
+    }
+}
