@@ -9,7 +9,6 @@ using DalnoTec.DinnerTimerLite.Notifiers.Sound;
 using DalnoTec.DinnerTimerLite.Notifiers.SMS;
 using DalnoTec.DinnerTimerLite.Notifiers.WebSerivce;
 using DalnoTec.DinnerTimerLite.Notifiers.WinForms;
-using DalnoTec.DinnerTimerLite.ObjectModel;
 using System.Xml.Serialization;
 
 namespace DalnoTec.DinnerTimerLite.Notifiers

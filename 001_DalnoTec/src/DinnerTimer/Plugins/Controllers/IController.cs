@@ -1,0 +1,9 @@
+namespace DalnoTec.DinnerTimer.Plugins.Controllers
+{
+    /// <summary>
+    /// A controller plug-in; the element type of ControllerCollection.
+    /// </summary>
+    public interface IController
+    {
+    }
+}

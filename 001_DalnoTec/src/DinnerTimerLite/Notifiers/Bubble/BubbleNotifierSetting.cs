@@ -1,0 +1,6 @@
+namespace DalnoTec.DinnerTimerLite.Notifiers.Bubble
+{
+    public class BubbleNotifierSetting : NotifierSettingBase
+    {
+    }
+}

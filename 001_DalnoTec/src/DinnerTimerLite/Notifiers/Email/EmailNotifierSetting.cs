@@ -1,0 +1,6 @@
+namespace DalnoTec.DinnerTimerLite.Notifiers.Email
+{
+    public class EmailNotifierSetting : NotifierSettingBase
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DalnoTec.DinnerTimerLite.Notifiers.HTTPGet
+{
+    public class HTTPGetNotifierSetting : NotifierSettingBase
+    {
+    }
+}

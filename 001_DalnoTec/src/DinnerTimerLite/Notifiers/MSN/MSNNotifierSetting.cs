@@ -1,0 +1,6 @@
+namespace DalnoTec.DinnerTimerLite.Notifiers.MSN
+{
+    public class MSNNotifierSetting : NotifierSettingBase
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DalnoTec.DinnerTimerLite.Notifiers.SMS
+{
+    public class SMSNotifierSetting : NotifierSettingBase
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DalnoTec.DinnerTimerLite.Notifiers.Skype
+{
+    public class SkypeNotifierSetting : NotifierSettingBase
+    {
+    }
+}

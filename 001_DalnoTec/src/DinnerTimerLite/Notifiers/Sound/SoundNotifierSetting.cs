@@ -1,0 +1,6 @@
+namespace DalnoTec.DinnerTimerLite.Notifiers.Sound
+{
+    public class SoundNotifierSetting : NotifierSettingBase
+    {
+    }
+}

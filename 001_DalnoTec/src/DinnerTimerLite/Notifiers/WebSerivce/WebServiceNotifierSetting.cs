@@ -1,0 +1,6 @@
+namespace DalnoTec.DinnerTimerLite.Notifiers.WebSerivce
+{
+    public class WebServiceNotifierSetting : NotifierSettingBase
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace DalnoTec.DinnerTimerLite.Notifiers.WinForms
+{
+    public class WinFormsNotifierSetting : NotifierSettingBase
+    {
+    }
+}
