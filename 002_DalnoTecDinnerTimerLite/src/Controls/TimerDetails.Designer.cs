@@ -46,6 +46,7 @@ namespace DalnoTec.DinnerTimerLite.Controls
 			this.lblStartTime.Text = "00:01";
 			this.lblStartTime.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			this.lblStartTime.Click += new System.EventHandler(this.lblStartTime_Click);
+			this.lblStartTime.DoubleClick += new System.EventHandler(this.lblStartTime_DoubleClick);
 			// 
 			// lblDuration
 			// 
@@ -61,6 +62,7 @@ namespace DalnoTec.DinnerTimerLite.Controls
 			this.lblDuration.Text = "120";
 			this.lblDuration.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
 			this.lblDuration.Click += new System.EventHandler(this.lblDuration_Click);
+			this.lblDuration.DoubleClick += new System.EventHandler(this.lblDuration_DoubleClick);
 			// 
 			// TimerDetails
 			// 
