@@ -172,7 +172,7 @@ namespace DalnoTec.DinnerTimerLite.Notifiers.Twitter
             // 
             // listViewMessages
             // 
-            listViewMessages.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            listViewMessages.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             listViewMessages.CheckBoxes = true;
             listViewMessages.Columns.AddRange(new ColumnHeader[] { columnHeaderEvent, columnHeaderMessage });
             listViewMessages.FullRowSelect = true;
@@ -198,7 +198,6 @@ namespace DalnoTec.DinnerTimerLite.Notifiers.Twitter
             // 
             // labelMessage
             // 
-            labelMessage.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             labelMessage.AutoSize = true;
             labelMessage.Location = new System.Drawing.Point(3, 276);
             labelMessage.Name = "labelMessage";
@@ -206,7 +205,7 @@ namespace DalnoTec.DinnerTimerLite.Notifiers.Twitter
             // 
             // textBoxMessage
             // 
-            textBoxMessage.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            textBoxMessage.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             textBoxMessage.Location = new System.Drawing.Point(3, 292);
             textBoxMessage.Multiline = true;
             textBoxMessage.Name = "textBoxMessage";
@@ -216,7 +215,7 @@ namespace DalnoTec.DinnerTimerLite.Notifiers.Twitter
             // 
             // buttonSendNow
             // 
-            buttonSendNow.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            buttonSendNow.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             buttonSendNow.Location = new System.Drawing.Point(312, 358);
             buttonSendNow.Name = "buttonSendNow";
             buttonSendNow.Size = new System.Drawing.Size(75, 23);
