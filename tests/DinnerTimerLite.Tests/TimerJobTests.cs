@@ -186,6 +186,27 @@ namespace DinnerTimerLite.Tests
         }
 
         [Fact]
+        public void SettingsKeepTheWindowOnTopAndCloseItToTheTray()
+        {
+            QuickTimer.Settings.KeepOnTop = true;
+            QuickTimer.Settings.SendToTrayOnMinimize = true;
+            QuickTimer.Settings.SendToTrayOnClose = true;
+            QuickTimer.SaveSettings();
+            using (DinnerTimer form = new DinnerTimer(new string[0]))
+            {
+                form.Show();
+                Assert.True(form.TopMost);
+
+                FormClosingEventArgs close = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                Call(form, "OnFormClosing", close);
+                Assert.True(close.Cancel);
+                Assert.False(form.Visible);
+                Field<ToolStripMenuItem>(form, "showTimerToolStripMenuItem").PerformClick();
+                Assert.True(form.Visible);
+            }
+        }
+
+        [Fact]
         public void QuitAsksOnlyWithATimerRunningAndClosingSavesTheSettings()
         {
             int asked = 0;
