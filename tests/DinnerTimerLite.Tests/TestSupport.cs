@@ -44,6 +44,7 @@ namespace DinnerTimerLite.Tests
             QuickTimer.Instance.Dispose();
             foreach (Form form in new List<Form>(OpenForms()))
                 form.Dispose();
+            Directory.Delete(DataFolder, true);
         }
 
         protected static TwitterNotifier Twitter
