@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using DalnoTec.DinnerTimerLite;
@@ -101,6 +102,8 @@ namespace DinnerTimerLite.Tests
             QuickTimer.Settings.OverEndPointFirstWarningTime = TimeSpan.FromSeconds(1.5).Ticks;
             QuickTimer.Settings.OverEndPointSecondWarningTime = TimeSpan.FromSeconds(3).Ticks;
             QuickTimer.Settings.StopAllNotifiersAfterEndpoint = TimeSpan.FromSeconds(4.5).Ticks;
+            List<double> opacities = new List<double>();
+            QuickTimer.OnSetOpacity += (sender, e) => { lock (opacities) opacities.Add(e.OpacityLevel); };
             RecordingNotifier notifier = new RecordingNotifier(true);
             using (TimerModule timerModule = NewTimerModule(notifier))
             {
@@ -116,6 +119,9 @@ namespace DinnerTimerLite.Tests
                     Assert.Equal(1, notifier.Count(stage));
                 timerModule.Stop(this);
             }
+            OpacityScheme scheme = QuickTimer.Settings.OpacityScheme;
+            lock (opacities)
+                Assert.Equal(new[] { scheme.RunningLevel, scheme.NearTimeLevel, scheme.TimerCompleteLevel, scheme.OverDoneLevel, scheme.StoppedLevel }, opacities);
         }
 
         [Fact]
