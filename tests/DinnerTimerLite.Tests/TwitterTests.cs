@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using DalnoTec.DinnerTimer.Plugins.Notifiers.Twitter;
