@@ -221,6 +221,7 @@ namespace DalnoTec.DinnerTimerLite
             this.toolStripComboBoxRunTime.Size = new System.Drawing.Size(100, 23);
             this.toolStripComboBoxRunTime.ToolTipText = "Set Timer Time.";
             this.toolStripComboBoxRunTime.TextChanged += new System.EventHandler(this.toolStripComboBoxRunTime_TextChanged);
+            this.toolStripComboBoxRunTime.Leave += new System.EventHandler(this.toolStripComboBoxRunTime_Leave);
             // 
             // notifyIcon1
             // 

@@ -14,6 +14,7 @@ namespace DalnoTec.DinnerTimerLite
     public partial class DinnerTimer : Form
     {
         private bool m_ReallyClose = false;
+        private bool m_ReportInvalidRunTime = false;
         private TimerModule m_CurrentTimerModule;
         private bool disposed;
 
@@ -111,6 +112,16 @@ namespace DalnoTec.DinnerTimerLite
         }
 
         /// <summary>
+        /// Leaving the box takes its text once more, and text that is not a time is reported then.
+        /// </summary>
+        private void toolStripComboBoxRunTime_Leave(object sender, EventArgs e)
+        {
+            m_ReportInvalidRunTime = true;
+            toolStripComboBoxRunTime_TextChanged(sender, e);
+            m_ReportInvalidRunTime = false;
+        }
+
+        /// <summary>
         /// The selected item counts only if its display text still equals the combo text. After a
         /// user edits the text, SelectedItem can still hold the old option. Returns false when
         /// nothing usable is selected, so the caller falls back to parsing.
@@ -133,8 +144,8 @@ namespace DalnoTec.DinnerTimerLite
 
         /// <summary>
         /// Text is read as whole minutes with int.TryParse. For example, "15" becomes
-        /// TimeOption(15), while "15.5" or "" shows the error box and leaves the run time
-        /// unchanged.
+        /// TimeOption(15), while "15.5" or "" leaves the run time unchanged and shows the error
+        /// box once the user leaves the box; before that the user may still be typing.
         /// </summary>
         private void SetRuntimeFromText(string text)
         {
@@ -148,7 +159,7 @@ namespace DalnoTec.DinnerTimerLite
                     timeOption = new TimeOption(min);
                     this.CurrentTimerModule.SetRunTime(this, timeOption);
                 }
-                else
+                else if (m_ReportInvalidRunTime)
                 {
                     MessageBox.Show("Please enter a time in minutes.",
                         "Set timer runtime",
@@ -381,7 +392,7 @@ namespace DalnoTec.DinnerTimerLite
             if (this.InvokeRequired)
             {
                 this.Invoke(new QuickTimer.OnApplicationClosingEventHandler(
-                    this.QuickTimer_OnApplicationClosing));
+                    this.QuickTimer_OnApplicationClosing), new object[] { sender, e });
             }
             else
             {
@@ -628,23 +639,20 @@ namespace DalnoTec.DinnerTimerLite
         }
 
         /// <summary>
-        /// Closing has two paths. A plain user close, without a prior ReallyClose, may be turned
-        /// into a hide to the tray when SendToTrayOnClose is set. Every other close (Exit, tray
-        /// Close, Windows shutdown, Application.Exit) goes through QueryQuit. QueryQuit may set
-        /// e.Cancel, and shutdown work runs only when nothing has cancelled.
+        /// Closing has two paths. A plain user close, without a prior ReallyClose, is turned into
+        /// a hide to the tray when SendToTrayOnClose is set. Every other close (the close button
+        /// otherwise, Exit, tray Close, Windows shutdown, Application.Exit) goes through QueryQuit.
+        /// QueryQuit may set e.Cancel, and shutdown work runs only when nothing has cancelled.
         /// </summary>
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // When SendToTrayOnClose is off, a user close still skips the else branch. No quit
-            // query or QuickTimer.Closing runs on that path, and the form closes directly.
+            // When SendToTrayOnClose is off, a user close takes the else branch like any other.
             if (!m_ReallyClose &&
-                (e.CloseReason == CloseReason.UserClosing))
+                (e.CloseReason == CloseReason.UserClosing) &&
+                QuickTimer.Settings.SendToTrayOnClose)
             {
-                if (QuickTimer.Settings.SendToTrayOnClose)
-                {
-                    e.Cancel = true;
-                    ShowQuickTimer(false);
-                }
+                e.Cancel = true;
+                ShowQuickTimer(false);
             }
             else
             {

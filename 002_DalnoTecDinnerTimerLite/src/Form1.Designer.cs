@@ -249,6 +249,7 @@ namespace DalnoTec.DinnerTimerLite
             this.toolStripComboBoxRunTime.Size = new System.Drawing.Size(75, 21);
             this.toolStripComboBoxRunTime.ToolTipText = "Set Timer Time.";
             this.toolStripComboBoxRunTime.TextChanged += new System.EventHandler(this.toolStripComboBoxRunTime_TextChanged);
+            this.toolStripComboBoxRunTime.Leave += new System.EventHandler(this.toolStripComboBoxRunTime_Leave);
             // 
             // splitContainer1
             // 

@@ -15,6 +15,12 @@ namespace DalnoTec.DinnerTimerLite
         /// </summary>
         private bool m_ReallyClose = false;
 
+        /// <summary>
+        /// Set only while toolStripComboBoxRunTime_Leave runs, so text that is not a time is
+        /// reported then and not at each keystroke.
+        /// </summary>
+        private bool m_ReportInvalidRunTime = false;
+
         public Form1()
         {
             InitializeComponent();
@@ -125,8 +131,22 @@ namespace DalnoTec.DinnerTimerLite
             }
             catch(Exception ex)
             {
-                MessageBox.Show(ex.Message);
+                // Half-typed text is reported only once the user leaves the box.
+                if(this.m_ReportInvalidRunTime)
+                {
+                    MessageBox.Show(ex.Message);
+                }
             }
+        }
+
+        /// <summary>
+        /// User left the combo box, take its text once more and report it if it is not a time.
+        /// </summary>
+        private void toolStripComboBoxRunTime_Leave(object sender, EventArgs e)
+        {
+            this.m_ReportInvalidRunTime = true;
+            this.toolStripComboBoxRunTime_TextChanged(sender, e);
+            this.m_ReportInvalidRunTime = false;
         }
 
         private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
@@ -355,22 +375,18 @@ namespace DalnoTec.DinnerTimerLite
         /// <summary>
         /// The close button only hides the window when m_ReallyClose is false and the tray setting
         /// is on; the event is cancelled so the app keeps running in the tray. Every other close,
-        /// such as Exit, the tray Close item, or a Windows shutdown, goes to the else branch and
-        /// calls QuickTimer.Closing.
+        /// such as the close button with the setting off, Exit, the tray Close item, or a Windows
+        /// shutdown, goes to the else branch and calls QuickTimer.Closing.
         /// </summary>
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing from the close button?
-            if(!m_ReallyClose && (e.CloseReason == CloseReason.UserClosing))
+            // Closing from the close button, and are we sending to tray?
+            if(!m_ReallyClose && (e.CloseReason == CloseReason.UserClosing) && QuickTimer.Settings.SendToTrayOnClose)
             {
-                // yes are we sending to tray?
-                if(QuickTimer.Settings.SendToTrayOnClose)
-                {
-                    // Yup, just hide us.
-                    e.Cancel = true;
-                    this.ShowQuickTimer(false);
-                    return;
-                }
+                // Yup, just hide us.
+                e.Cancel = true;
+                this.ShowQuickTimer(false);
+                return;
             }
             else
             {

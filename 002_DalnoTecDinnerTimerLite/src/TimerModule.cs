@@ -515,6 +515,7 @@ namespace DalnoTec.DinnerTimerLite
         /// </summary>
         private void TimerTick()
         {
+            bool ticking = false;
             try
             {
                 // Elapsed can fire again on another thread while a tick is still running, for
@@ -523,6 +524,7 @@ namespace DalnoTec.DinnerTimerLite
                 if (!m_SkipTick)
                 {
                     m_SkipTick = true;
+                    ticking = true;
 
                     RaiseOnTimerTick(null, EventArgs.Empty);
                     if (m_NotifyTicksEnabled)
@@ -543,8 +545,9 @@ namespace DalnoTec.DinnerTimerLite
             finally
             {
                 // Cleared in finally so that an exception from a handler or notifier does not
-                // block every later tick.
-                m_SkipTick = false;
+                // block every later tick; only by the tick that set it, not by a skipped one.
+                if (ticking)
+                    m_SkipTick = false;
             }
 
         }
@@ -582,7 +585,7 @@ namespace DalnoTec.DinnerTimerLite
 
                         QuickTimer.SetOpacity(this, QuickTimer.Settings.OpacityScheme.TimerCompleteLevel); 
 
-                        if (TimeOption.RestartOnComplete)
+                        if (TimeOption != null && TimeOption.RestartOnComplete)
                         {
                             // Restart sleeps on this tick's thread, then stops and starts again,
                             // which resets the start time and all stage flags.

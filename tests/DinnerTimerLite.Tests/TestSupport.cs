@@ -125,11 +125,14 @@ namespace DinnerTimerLite.Tests
     }
 
     /// <summary>
-    /// A notifier that records the events it is told of.
+    /// A notifier that records the events it is told of, and the timers; each delivery waits
+    /// while Hold is reset.
     /// </summary>
     public class RecordingNotifier : NotifierBase, INotifier
     {
         public readonly List<NotifyType> Received = new List<NotifyType>();
+        public readonly List<ITimer> Timers = new List<ITimer>();
+        public readonly ManualResetEvent Hold = new ManualResetEvent(true);
 
         public RecordingNotifier(bool enabled)
         {
@@ -140,7 +143,11 @@ namespace DinnerTimerLite.Tests
         public void Notify(ITimer timer, NotifyType notifyType)
         {
             lock (Received)
+            {
                 Received.Add(notifyType);
+                Timers.Add(timer);
+            }
+            Hold.WaitOne();
         }
 
         public int Count(NotifyType notifyType)

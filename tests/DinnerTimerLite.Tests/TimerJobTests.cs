@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
+using DalnoTec.DinnerTimer.Plugins;
 using DalnoTec.DinnerTimerLite;
 using DalnoTec.DinnerTimerLite.Controls;
 using DalnoTec.DinnerTimerLite.Forms;
@@ -21,13 +23,17 @@ namespace DinnerTimerLite.Tests
             RecordingNotifier disabled = new RecordingNotifier(false);
             using (TimerModule timerModule = NewTimerModule(enabled, disabled))
             {
+                enabled.Hold.Reset();
                 timerModule.Start(this);
                 Assert.True(timerModule.Running);
                 Assert.True(WaitFor(() => enabled.Count(NotifyType.TimerStarted) == 1));
 
+                // Stopped while the start is still being delivered: it follows with its timer.
                 timerModule.Stop(this);
                 Assert.False(timerModule.Running);
+                enabled.Hold.Set();
                 Assert.True(WaitFor(() => enabled.Count(NotifyType.TimerStopped) == 1));
+                Assert.Equal(new ITimer[] { timerModule, timerModule }, enabled.Timers);
                 Assert.Empty(disabled.Received);
             }
         }
@@ -49,9 +55,12 @@ namespace DinnerTimerLite.Tests
                 combo.Text = "7";
                 Assert.Equal(TimeSpan.FromMinutes(7), timerModule.RunTime);
 
+                // Text still being typed is reported only when the user leaves the box.
                 string caption = null;
                 WhenShown(IsMessageBox, box => { caption = box.Text; box.Close(); });
                 combo.Text = "abc";
+                Assert.False(WaitFor(() => caption != null, 500));
+                Call(combo, "OnLeave", EventArgs.Empty);
                 Assert.Equal("Set timer runtime", caption);
                 Assert.Equal(TimeSpan.FromMinutes(7), timerModule.RunTime);
 
@@ -88,6 +97,12 @@ namespace DinnerTimerLite.Tests
                 elapsed.PerformClick();
                 Assert.Equal(TimerMode.Elapsed, timerModule.TimerMode);
                 Assert.True(elapsed.Checked && !remain.Checked);
+
+                // A start time moved past now leaves the progress bar empty.
+                TimerProgress progress = Field<TimerProgress>(Field<Time>(timer, "time1"), "timerProgress1");
+                timerModule.SetNewStartTime(this, DateTime.Now.AddMinutes(1));
+                Call(progress, "m_TimerModule_OnTimerTick", this, EventArgs.Empty);
+                Assert.Equal(0, Field<ProgressBar>(progress, "progressBar1").Value);
 
                 stop.PerformClick();
                 Assert.Equal(TimerMode.Time, timerModule.TimerMode);
@@ -127,12 +142,14 @@ namespace DinnerTimerLite.Tests
         [Fact]
         public void OptionWithRestartOnCompleteStartsAgainAfterItsDelay()
         {
+            // The first over-run stage falls inside the restart delay; it is not reached.
+            QuickTimer.Settings.OverEndPointFirstWarningTime = TimeSpan.FromSeconds(1.5).Ticks;
             RecordingNotifier notifier = new RecordingNotifier(true);
             using (TimerModule timerModule = NewTimerModule(notifier))
             {
                 TimeOption option = new TimeOption(1);
                 option.RestartOnComplete = true;
-                option.RestartDelay = 1;
+                option.RestartDelay = 3;
                 timerModule.SetRunTime(this, option);
                 timerModule.Start(this);
                 timerModule.SetNewStartTime(this, DateTime.Now.AddSeconds(-59.5));
@@ -141,6 +158,7 @@ namespace DinnerTimerLite.Tests
                 Assert.True(WaitFor(() => timerModule.StartTime > DateTime.Now.AddSeconds(-5) && timerModule.StartTime != firstStart, 8000));
                 Assert.True(timerModule.Running);
                 Assert.False(timerModule.IsOverRun());
+                Assert.Equal(0, notifier.Count(NotifyType.TimerOverRun1));
                 timerModule.Stop(this);
             }
         }
@@ -216,7 +234,8 @@ namespace DinnerTimerLite.Tests
         public void QuitAsksOnlyWithATimerRunningAndClosingSavesTheSettings()
         {
             int asked = 0;
-            QuickTimer.OnApplicationClosing += (sender, e) => { asked++; e.Cancel = true; };
+            QuickTimer.OnApplicationClosingEventHandler asking = (sender, e) => { asked++; e.Cancel = true; };
+            QuickTimer.OnApplicationClosing += asking;
             FormClosingEventArgs idle = new FormClosingEventArgs(CloseReason.UserClosing, false);
             QuickTimer.QueryQuit(this, idle);
             Assert.Equal(0, asked);
@@ -229,8 +248,35 @@ namespace DinnerTimerLite.Tests
             Assert.True(running.Cancel);
             QuickTimer.TimerModules[0].Stop(this);
 
+            string settingsFile = Path.Combine(DirectoriesHelper.GetAppSettingsPath(), "UserSettings.xml");
             QuickTimer.Closing();
-            Assert.True(File.Exists(Path.Combine(DirectoriesHelper.GetAppSettingsPath(), "UserSettings.xml")));
+            Assert.True(File.Exists(settingsFile));
+            QuickTimer.OnApplicationClosing -= asking;
+
+            File.Delete(settingsFile);
+            using (DinnerTimer form = new DinnerTimer(new string[0]))
+            {
+                form.Show();
+                // The close button, with "send to tray on close" off, closes and saves.
+                Call(form, "OnFormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
+                Assert.True(File.Exists(settingsFile));
+
+                // Asked from another thread, the window asks on its own; closing the box cancels.
+                QuickTimer.TimerModules[0].Start(this);
+                WhenShown(IsMessageBox, box => box.Close());
+                FormClosingEventArgs fromWorker = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                Exception error = null;
+                Thread worker = new Thread(() =>
+                {
+                    try { QuickTimer.QueryQuit(this, fromWorker); }
+                    catch (Exception ex) { error = ex; }
+                });
+                worker.Start();
+                Assert.True(WaitFor(() => !worker.IsAlive));
+                Assert.Null(error);
+                Assert.True(fromWorker.Cancel);
+                QuickTimer.TimerModules[0].Stop(this);
+            }
         }
     }
 }

@@ -64,7 +64,11 @@ namespace DalnoTec.DinnerTimerLite.Controls
                         m_Font = null;
                     }
 
-                    // Free the brush.
+                    // Free the brush; the stock black brush is not ours to free.
+                    if (m_Brush != Brushes.Black)
+                    {
+                        m_Brush.Dispose();
+                    }
                     m_Brush = null;
                 }
                 finally
@@ -127,6 +131,10 @@ namespace DalnoTec.DinnerTimerLite.Controls
                 if (value != m_BrushColor)
                 {
                     m_BrushColor = value;
+                    if (m_Brush != Brushes.Black)
+                    {
+                        m_Brush.Dispose();
+                    }
                     m_Brush = new SolidBrush(m_BrushColor);
                 }
             }
@@ -167,7 +175,9 @@ namespace DalnoTec.DinnerTimerLite.Controls
             // or mode changes only set the flag.
             if (m_FontInvalid)
             {
+                Font oldFont = m_Font;
                 m_Font = FindBestFitFont(e.Graphics);
+                oldFont.Dispose();
                 m_FontInvalid = false;
             }
 

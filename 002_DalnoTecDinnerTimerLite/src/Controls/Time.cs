@@ -110,6 +110,14 @@ namespace DalnoTec.DinnerTimerLite.Controls
 
                 //Update Running Timer Component
                 this.runningTimer1.TimerModule   = this.m_TimerModule ;
+
+                // A module assigned while running or with a title shows them at once; no start or
+                // title event follows.
+                this.timerProgress1.Visible = (this.m_TimerModule != null) && this.m_TimerModule.Running ;
+                if(this.m_TimerModule != null)
+                {
+                    this.m_TimerModule_OnTitleChanged(this, EventArgs.Empty);
+                }
             }
         }
 
@@ -188,8 +196,11 @@ namespace DalnoTec.DinnerTimerLite.Controls
         private void UpdateDisplay()
         {
             // Only the text is refreshed on a tick. Visibility is decided solely by
-            // OnTitleChanged.
-            this.labelTitle.Text = this.TimerModule.Title ;
+            // OnTitleChanged. A tick queued before the module was cleared finds none.
+            if(this.TimerModule != null)
+            {
+                this.labelTitle.Text = this.TimerModule.Title ;
+            }
         }
         #endregion
 

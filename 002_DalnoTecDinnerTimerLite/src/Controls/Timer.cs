@@ -180,6 +180,8 @@ namespace DalnoTec.DinnerTimerLite.Controls
 		{
 			if( disposing )
 			{
+				// Unwire from the module, which may outlive this control.
+				this.TimerModule = null ;
 				if(components != null)
 				{
 					components.Dispose();

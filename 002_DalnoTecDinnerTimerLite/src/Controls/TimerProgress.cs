@@ -117,14 +117,23 @@ namespace DalnoTec.DinnerTimerLite.Controls
 
         private void UpdateProgressBar()
         {
+            // A tick queued before the module was cleared finds none.
+            if (this.TimerModule == null)
+            {
+                return;
+            }
             // A zero RunTime gives division by zero; elapsed 90 s of a 300 s run gives 30.
             double totalSeconds = this.TimerModule.RunTime.TotalSeconds;
             TimeSpan difference = DateTime.Now.Subtract(this.TimerModule.StartTime);
             double value = difference.TotalSeconds / totalSeconds * 100;
-            // Only the upper bound is clamped; a start time in the future yields a negative value.
+            // Clamped to the bar's range; a start time in the future yields a negative value.
             if (value > 100)
             {
                 value = 100;
+            }
+            else if (value < 0)
+            {
+                value = 0;
             }
             this.progressBar1.Value = Convert.ToInt32(value);
         }

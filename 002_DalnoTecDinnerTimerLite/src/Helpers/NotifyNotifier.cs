@@ -45,25 +45,32 @@ namespace DalnoTec.DinnerTimerLite.Helpers
         {
             do
             {
-                // Blocks until signalled. After Dispose, the loop ends only after one more signal,
-                // because m_Alive is checked after the wait.
+                // Blocks until signalled. Dispose signals once more, so the loop ends.
                 resetEvent.WaitOne();
+
+                // The request is taken and cleared under the lock, so one posted meanwhile is
+                // kept whole for the next wake-up.
+                ITimer timer;
+                NotifyType notifyType;
+                lock (this)
+                {
+                    timer = m_Timer;
+                    notifyType = m_notifyType;
+                    m_Timer = null;
+                }
 
                 try
                 {
-                    if (m_Notifier.Enabled)
+                    // No timer: the wake-up came from Dispose, with no request left.
+                    if (timer != null && m_Notifier.Enabled)
                     {
-                        m_Notifier.Notify(this.m_Timer, this.m_notifyType);
+                        m_Notifier.Notify(timer, notifyType);
                     }
                 }
                 catch (Exception ex)
                 {
                     // Don't let the notify loop crash due to a notify exception.
                     Trace.WriteLine(ex.ToString());
-                }
-                finally
-                {
-                    m_Timer = null;
                 }
 
             } while (m_Alive);
@@ -74,6 +81,7 @@ namespace DalnoTec.DinnerTimerLite.Helpers
         public void Dispose()
         {
             m_Alive = false;
+            resetEvent.Set();
         }
 
         #endregion

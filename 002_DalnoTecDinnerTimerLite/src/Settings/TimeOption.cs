@@ -249,5 +249,14 @@ namespace DalnoTec.DinnerTimerLite.Settings
             }
             return false;
         }
+
+
+        /// <summary>
+        /// Hashes the Id alone, as Equals compares it alone.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return this.Id.GetHashCode();
+        }
     }
 }

@@ -13,6 +13,11 @@ namespace DalnoTec.DinnerTimerLite.SettingsUI
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
+            // The time options outlive this page, so it stops listening to them.
+            if (disposing)
+            {
+                QuickTimer.Settings.TimeOptions.ListChanged -= new System.ComponentModel.ListChangedEventHandler(TimeOptions_ListChanged);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

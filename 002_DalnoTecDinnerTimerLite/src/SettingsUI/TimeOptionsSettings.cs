@@ -83,10 +83,12 @@ namespace DalnoTec.DinnerTimerLite.SettingsUI
             TimeOption timeOption =
                 new TimeOption("new time option", new TimeSpan(0, 10, 0));
 
-            // Edited before Add so the row built from the ItemAdded event shows the edited values.
-            EditTimeOption(timeOption);
-
-            QuickTimer.Settings.TimeOptions.Add(timeOption);
+            // Edited before Add so the row built from the ItemAdded event shows the edited values;
+            // a cancelled edit adds nothing.
+            if (EditTimeOption(timeOption) == DialogResult.OK)
+            {
+                QuickTimer.Settings.TimeOptions.Add(timeOption);
+            }
         }
 
 
@@ -158,12 +160,12 @@ namespace DalnoTec.DinnerTimerLite.SettingsUI
         }
 
 
-        private void EditTimeOption(TimeOption timeOption)
+        private DialogResult EditTimeOption(TimeOption timeOption)
         {
             using (EditTimeOption dialog =
                 new EditTimeOption(timeOption))
             {
-                dialog.ShowDialog(this);
+                return dialog.ShowDialog(this);
             }
         }
 
