@@ -30,8 +30,8 @@ namespace DalnoTec.DinnerTimerLite.Controls
             // Required for Windows Form Designer support
             //
             InitializeComponent();
-            // The progress bar stays hidden until the module reports a start. OnTimerStarted shows
-            // it and OnTimerStopped hides it again.
+            // The progress bar stays hidden until a running module is assigned or the module
+            // reports a start. OnTimerStarted shows it and OnTimerStopped hides it again.
             this.timerProgress1.Visible = false;
         }
 
