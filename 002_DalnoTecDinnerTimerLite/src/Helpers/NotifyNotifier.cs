@@ -32,6 +32,9 @@ namespace DalnoTec.DinnerTimerLite.Helpers
         {
             lock (this)
             {
+                // After Dispose the event is closed, so a late request is dropped.
+                if (!m_Alive)
+                    return;
 
                 // Only the latest request is kept. Calls made before the loop wakes overwrite each
                 // other, and the auto-reset event wakes it once.
@@ -74,14 +77,23 @@ namespace DalnoTec.DinnerTimerLite.Helpers
                 }
 
             } while (m_Alive);
+
+            // The loop has ended: release the event under the lock that Notify(timer, type) takes.
+            lock (this)
+            {
+                resetEvent.Close();
+            }
         }
 
         #region IDisposable Members
 
         public void Dispose()
         {
-            m_Alive = false;
-            resetEvent.Set();
+            lock (this)
+            {
+                m_Alive = false;
+                resetEvent.Set();
+            }
         }
 
         #endregion
