@@ -78,11 +78,8 @@ namespace DalnoTec.DinnerTimerLite.Helpers
 
             } while (m_Alive);
 
-            // The loop has ended: release the event under the lock that Notify(timer, type) takes.
-            lock (this)
-            {
-                resetEvent.Close();
-            }
+            // Dispose has ended the loop, and Notify(timer, type) no longer sets the event.
+            resetEvent.Close();
         }
 
         #region IDisposable Members
