@@ -88,6 +88,9 @@ namespace DalnoTec.DinnerTimerLite.Helpers
         {
             lock (this)
             {
+                // A second Dispose finds the event closed by the loop, so it does nothing.
+                if (!m_Alive)
+                    return;
                 m_Alive = false;
                 resetEvent.Set();
             }
