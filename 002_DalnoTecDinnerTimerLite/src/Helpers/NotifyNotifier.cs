@@ -88,7 +88,7 @@ namespace DalnoTec.DinnerTimerLite.Helpers
         {
             lock (this)
             {
-                // A second Dispose finds the event closed by the loop, so it does nothing.
+                // A second Dispose does nothing: the loop may have closed the event already.
                 if (!m_Alive)
                     return;
                 m_Alive = false;
