@@ -32,7 +32,7 @@ namespace DalnoTec.DinnerTimerLite.Helpers
         {
             lock (this)
             {
-                // After Dispose the event is closed, so a late request is dropped.
+                // After Dispose the loop closes the event, so a late request is dropped.
                 if (!m_Alive)
                     return;
 
