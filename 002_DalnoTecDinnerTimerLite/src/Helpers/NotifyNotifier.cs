@@ -78,8 +78,12 @@ namespace DalnoTec.DinnerTimerLite.Helpers
 
             } while (m_Alive);
 
-            // Dispose has ended the loop, and Notify(timer, type) no longer sets the event.
-            resetEvent.Close();
+            // Dispose has ended the loop, and Notify(timer, type) no longer sets the event. The
+            // lock waits until Dispose has set it.
+            lock (this)
+            {
+                resetEvent.Close();
+            }
         }
 
         #region IDisposable Members
