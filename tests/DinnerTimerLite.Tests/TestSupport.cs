@@ -41,6 +41,10 @@ namespace DinnerTimerLite.Tests
 
         public virtual void Dispose()
         {
+            // A dialog answer left unused would otherwise answer a later test's dialog.
+            foreach (System.Windows.Forms.Timer timer in new List<System.Windows.Forms.Timer>(m_Answers))
+                timer.Dispose();
+            m_Answers.Clear();
             QuickTimer.Instance.Dispose();
             foreach (Form form in new List<Form>(OpenForms()))
                 form.Dispose();
@@ -86,12 +90,15 @@ namespace DinnerTimerLite.Tests
             return true;
         }
 
+        private static readonly List<System.Windows.Forms.Timer> m_Answers = new List<System.Windows.Forms.Timer>();
+
         /// <summary>
         /// When a modal dialog matching the test opens, hands it to the answer.
         /// </summary>
         protected static void WhenShown(Func<Form, bool> match, Action<Form> answer)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            m_Answers.Add(timer);
             timer.Interval = 100;
             timer.Tick += delegate
             {
@@ -101,6 +108,7 @@ namespace DinnerTimerLite.Tests
                     {
                         timer.Stop();
                         timer.Dispose();
+                        m_Answers.Remove(timer);
                         answer(form);
                         return;
                     }
@@ -229,12 +237,13 @@ namespace DinnerTimerLite.Tests
                         while (read < length)
                             read += reader.Read(content, read, length - read);
                         request.AppendLine().Append(content);
+                        // Recorded before the answer, so a caller that has its answer finds it.
+                        lock (Requests)
+                            Requests.Add(request.ToString());
                         byte[] body = Encoding.UTF8.GetBytes(m_Body);
                         byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/xml\r\nConnection: close\r\nContent-Length: " + body.Length + "\r\n\r\n");
                         stream.Write(head, 0, head.Length);
                         stream.Write(body, 0, body.Length);
-                        lock (Requests)
-                            Requests.Add(request.ToString());
                     }
                 }
             }

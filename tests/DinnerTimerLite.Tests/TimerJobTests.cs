@@ -271,6 +271,7 @@ namespace DinnerTimerLite.Tests
                     try { QuickTimer.QueryQuit(this, fromWorker); }
                     catch (Exception ex) { error = ex; }
                 });
+                worker.IsBackground = true;
                 worker.Start();
                 Assert.True(WaitFor(() => !worker.IsAlive));
                 Assert.Null(error);
