@@ -42,7 +42,7 @@ namespace DinnerTimerLite.Tests
         public virtual void Dispose()
         {
             // A dialog answer left unused would otherwise answer a later test's dialog.
-            foreach (System.Windows.Forms.Timer timer in new List<System.Windows.Forms.Timer>(m_Answers))
+            foreach (System.Windows.Forms.Timer timer in m_Answers)
                 timer.Dispose();
             m_Answers.Clear();
             QuickTimer.Instance.Dispose();
