@@ -24,6 +24,7 @@ namespace DinnerTimerLite.Tests
     public abstract class QuickTimerTest : IDisposable
     {
         protected readonly string DataFolder;
+        private static readonly List<System.Windows.Forms.Timer> m_Answers = new List<System.Windows.Forms.Timer>();
 
         protected QuickTimerTest()
         {
@@ -89,8 +90,6 @@ namespace DinnerTimerLite.Tests
             }
             return true;
         }
-
-        private static readonly List<System.Windows.Forms.Timer> m_Answers = new List<System.Windows.Forms.Timer>();
 
         /// <summary>
         /// When a modal dialog matching the test opens, hands it to the answer.
