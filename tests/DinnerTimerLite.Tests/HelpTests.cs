@@ -40,7 +40,8 @@ namespace DinnerTimerLite.Tests
             {
                 form.Show();
                 Label title = Field<Label>(form, "labelTitle");
-                WaitFor(() => title.Text != "Checking Versions...");
+                // The check's handler drops its checker last, when all it shows is set.
+                WaitFor(() => Field<object>(form, "versionChecker") == null, 30000);
                 Assert.Equal(title.Text.StartsWith("A Newer"), Field<LinkLabel>(form, "linkLabelDownload").Visible);
                 return title.Text;
             }
